@@ -1,0 +1,43 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Intro camera; after 10 seconds it hides itself and shows the gas, brake and both arrow controls.
+/// </summary>
+public class Destry10 : MonoBehaviour
+{
+
+
+    public GameObject gas;
+    public GameObject brake;
+    public GameObject arrow1;
+    public GameObject arrow2;
+
+    void Start()
+    {
+
+        // String lookup by Invoke: renaming cam breaks this without a compile error.
+        Invoke("cam", 10f);
+
+    }
+    void Update()
+    {
+
+
+
+    }
+
+    void cam()
+    {
+        gameObject.SetActive(false);
+        gas.SetActive(true);
+        brake.SetActive(true);
+        arrow1.SetActive(true);
+        arrow2.SetActive(true);
+
+
+
+    }
+
+}
