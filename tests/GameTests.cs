@@ -120,7 +120,7 @@ public class GameTests
         {
             PlayerPrefs.SetInt("Levelnumber", saved.Value);
         }
-        Ingamelevel game = Program.BuildLevel(out GameObject[] cameras, out GameObject[] controls);
+        Ingamelevel game = Program.BuildLevel(out _, out _);
 
         PlayerLoop.Frame();
 
