@@ -123,6 +123,10 @@ public static class Program
     {
         Ingamelevel game = new GameObject("game").AddComponent<Ingamelevel>();
         controls = new[] { new GameObject("gas"), new GameObject("brake"), new GameObject("arrow1"), new GameObject("arrow2") };
+        foreach (GameObject control in controls)
+        {
+            control.SetActive(false);
+        }
         cameras = new GameObject[introScripts.Length];
         game.levels = new GameObject[introScripts.Length];
         for (int i = 0; i < introScripts.Length; i++)
@@ -132,7 +136,6 @@ public static class Program
             MonoBehaviour intro = cameras[i].AddComponent(typeof(Ingamelevel).Assembly.GetType(introScripts[i]));
             foreach (GameObject control in controls)
             {
-                control.SetActive(false);
                 intro.GetType().GetField(control.name).SetValue(intro, control);
             }
         }
